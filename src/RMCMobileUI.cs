@@ -1,0 +1,89 @@
+using UnityEngine;
+
+public class RMCMobileUI : MonoBehaviour {
+
+	public RMCRealisticMotorcycleController RMCController;
+	float MotorInput;
+	public bool Racepressing, ReversePressing, LeftPressing, RightPressing;
+	public int SteeringSpeed = 40;
+
+	void Start (){
+
+		if (!RMCController)
+			RMCController = FindObjectOfType<RMCRealisticMotorcycleController>();
+	}
+
+	void Update(){
+
+
+		// Retried every frame so a controller spawned after Start is still found.
+		if (!RMCController)
+			RMCController = FindObjectOfType<RMCRealisticMotorcycleController>();
+
+		if (Racepressing)
+			RMCController.GetComponent<RMCRealisticMotorcycleController>().motorInput = 1;
+
+		// Runs after the throttle check, so with both held reverse wins and motorInput ends at -1.
+		if (ReversePressing)
+			RMCController.GetComponent<RMCRealisticMotorcycleController>().motorInput = -1;
+
+		else if (!Racepressing && !ReversePressing)
+			RMCController.GetComponent<RMCRealisticMotorcycleController>().motorInput = 0;
+
+		// Lerp clamps t to 1: at SteeringSpeed 40 a 60 fps frame closes about 0.67 of the gap, and
+		// at 25 fps or slower steering snaps to the target.
+		if (LeftPressing)
+			RMCController.GetComponent<RMCRealisticMotorcycleController>().steerInput = Mathf.Lerp (RMCController.GetComponent<RMCRealisticMotorcycleController>().steerInput, -1, SteeringSpeed * Time.deltaTime);
+		
+		// With both directions held, both lerps run and right is applied last.
+		if (RightPressing)
+			RMCController.GetComponent<RMCRealisticMotorcycleController>().steerInput = Mathf.Lerp (RMCController.GetComponent<RMCRealisticMotorcycleController>().steerInput, 1, SteeringSpeed * Time.deltaTime);
+
+		else if (!LeftPressing && !RightPressing)
+			RMCController.GetComponent<RMCRealisticMotorcycleController>().steerInput = Mathf.Lerp (RMCController.GetComponent<RMCRealisticMotorcycleController>().steerInput, 0, SteeringSpeed * Time.deltaTime);
+
+	}
+
+	public void RaceIsPressed(){
+
+		Racepressing = true; 
+	}
+
+	public void RaceIsUnpressed(){
+	
+		Racepressing = false;
+	}
+
+	public void ReverseIsPressed(){
+	
+		ReversePressing = true;
+	}
+
+	public void ReverseIsUnpressed(){
+	
+		ReversePressing = false;
+	}
+
+	public void LeftIsPressed(){
+	
+		LeftPressing = true;
+
+	}
+
+	public void LeftIsUnpressed(){
+
+		LeftPressing = false;
+
+	}
+
+	public void RightIsPressed(){
+		
+		RightPressing = true;
+	
+	}
+
+	public void RightIsUnpressed(){
+		RightPressing = false;
+
+	}
+}
