@@ -9,8 +9,14 @@ public class CarLockHandler : MonoBehaviour
     /// Serialized Inspector values override this 1000 default on existing components.
     /// </summary>
     public int price = 1000;
+    public bool isLock;
 
     void Start()
     {
+        // A car bought in the garage stays unlocked.
+        if (PlayerPrefs.GetInt("UnlockedVehicle" + carNum) == 1)
+        {
+            isLock = false;
+        }
     }
 }

@@ -55,7 +55,7 @@ public class MainMenuGarage : MonoBehaviour
 			for (int i = 0; i < Cars.Length; i++)
 			{
 				// Only the price is zeroed; isLock is left as it is.
-				Cars [i].GetComponent<LockController> ().price = 0;
+				Cars [i].GetComponent<CarLockHandler> ().price = 0;
 			}
 		}
 	}
@@ -141,9 +141,9 @@ public class MainMenuGarage : MonoBehaviour
                 CarArr[i].transform.position = sMenu.vehicleSelTransforn.position;
                 CarArr[i].transform.rotation = sMenu.vehicleSelTransforn.rotation;
 
-                if (CarArr[i].GetComponent<LockController>().isLock)
+                if (CarArr[i].GetComponent<CarLockHandler>().isLock)
                 {
-                    PriceText.text = CarArr[i].GetComponent<LockController>().price.ToString();
+                    PriceText.text = CarArr[i].GetComponent<CarLockHandler>().price.ToString();
                 }
                 else
                 {
@@ -177,9 +177,9 @@ public class MainMenuGarage : MonoBehaviour
                 CarArr[i].transform.position = sMenu.vehicleSelTransforn.position;
                 CarArr[i].transform.rotation = sMenu.vehicleSelTransforn.rotation;
 
-                if (CarArr[i].GetComponent<LockController>().isLock)
+                if (CarArr[i].GetComponent<CarLockHandler>().isLock)
                 {
-                    PriceText.text = CarArr[i].GetComponent<LockController>().price.ToString();
+                    PriceText.text = CarArr[i].GetComponent<CarLockHandler>().price.ToString();
                 }
                 else
                 {
@@ -197,8 +197,9 @@ public class MainMenuGarage : MonoBehaviour
     public void SelectBtnClick()
     {
         // An unlocked car opens level selection; a locked one goes to VehicleSelect.
-        if (!CarArr[carNumber].GetComponent<LockController>().isLock)
+        if (!CarArr[carNumber].GetComponent<CarLockHandler>().isLock)
         {
+            PlayerPrefs.SetInt("SelectedVehicleNum", carNumber);
             Debug.Log("Env selected Vehicle "+ PlayerPrefs.GetInt("SelectedVehicleNum"));
 
 			BlackOut.SetActive (true);
@@ -216,7 +217,7 @@ public class MainMenuGarage : MonoBehaviour
     {
         // Runs every frame so the label turns to "Select" once a car is no longer locked, without
         // calling NextCar or PrevCar.
-        if (!CarArr[carNumber].GetComponent<LockController>().isLock)
+        if (!CarArr[carNumber].GetComponent<CarLockHandler>().isLock)
         {
             PriceText.text = "Select";
         }
