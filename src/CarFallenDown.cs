@@ -26,5 +26,7 @@ public class CarFallenDown : MonoBehaviour {
 
     public void ShowUnityAdForResumeGP()
     {
+        AdInitializer.ShowResumeGameAdd();
+        GameFailed.SetActive(false);
     }
 }

@@ -6,6 +6,7 @@ public static class AdInitializer
 {
     public static void ShowGameCompleteScreenAdd() { Debug.Log("Ad: game complete screen"); }
     public static void ShowStartButtonPressAdd() { Debug.Log("Ad: start button press"); }
+    public static void ShowResumeGameAdd() { Debug.Log("Ad: resume game"); }
     public static void ShowCBMoreApps() { Debug.Log("Ad: more apps"); }
     public static void RateUsButtonPress() { Debug.Log("Open: rate us page"); }
     public static void PrivacyPolicyButtonPress() { Debug.Log("Open: privacy policy page"); }

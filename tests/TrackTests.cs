@@ -10,13 +10,17 @@ public class TrackTests
     }
 
     [Fact]
-    public void OnlyThePlayerFallingShowsGameFailed()
+    public void OnlyThePlayerFallingShowsGameFailedAndTheAdResumes()
     {
         SceneManager.LoadScene("Track");
         CarFallenDown zone = new GameObject("FallZone").AddComponent<CarFallenDown>();
         zone.GameFailed = new GameObject("GameFailed");
         zone.GameFailed.SetActive(false);
         Enter(zone, "Enemy");
+        Assert.False(zone.GameFailed.activeSelf);
+        Enter(zone, "Player");
+        Assert.True(zone.GameFailed.activeSelf);
+        zone.ShowUnityAdForResumeGP();
         Assert.False(zone.GameFailed.activeSelf);
         Enter(zone, "Player");
         Assert.True(zone.GameFailed.activeSelf);
