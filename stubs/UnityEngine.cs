@@ -68,7 +68,7 @@ namespace UnityEngine
     public class MonoBehaviour : Component { }
     public class Collider : Component { }
     public class Renderer : Component { public Material material = new(); }
-    public class Material { public Color color = Color.white; }
+    public class Material : Object { public Color color = Color.white; }
 
     public class Transform : Component
     {
@@ -86,7 +86,6 @@ namespace UnityEngine
         public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
     }
 
-    // Held as Euler angles in degrees.
     public record struct Quaternion(Vector3 eulerAngles);
 
     public record struct Color(float r, float g, float b, float a)
@@ -110,7 +109,6 @@ namespace UnityEngine
         public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
     }
 
-    // Kept in memory for the run.
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, object> prefs = new();

@@ -1,67 +1,16 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
 public class GarageTests
 {
-    readonly GameObject[] cars = new GameObject[7];
-    readonly Material[] tyres = { new Material(), new Material() };
-    readonly Color red = new Color(1, 0, 0, 1);
     MainMenuGarage garage;
+    GameObject[] cars => garage.CarArr;
+    Material[] tyres => garage.TyreContentController.TyreMaterials;
 
-    // Seven cars of a body and four wheels holding a tyre; car 0 unlocked, car i locked at 100 * i.
-    void OpenGarage()
-    {
-        SceneManager.LoadScene("Garage");
-        for (int i = 0; i < 7; i++)
-        {
-            cars[i] = new GameObject("Car" + i);
-            CarLockHandler car = cars[i].AddComponent<CarLockHandler>();
-            (car.carNum, car.price, car.isLock) = (i, 100 * i, i > 0);
-            cars[i].AddComponent<VehicleController>();
-            for (int part = 0; part < 5; part++)
-            {
-                Part(part == 0 ? cars[i] : Part(cars[i]));
-            }
-            cars[i].SendMessage("Start");
-        }
-        garage = new GameObject("Garage").AddComponent<MainMenuGarage>();
-        garage.CarArr = garage.Cars = cars;
-        garage.OldTyres = new GameObject[4];
-        garage.BlackOut = new GameObject("BlackOut");
-        (garage.CarSelectButton, garage.TyreSelectButton, garage.ColorSelectButton) = (Tab(), Tab(), Tab());
-        garage.CarSelectController = new GameObject("Cars");
-        garage.TyreSelectController = new GameObject("Tyres");
-        garage.ColorSelectController = new GameObject("Colors");
-        garage.LevelSelectionScreen = new GameObject("LevelSelection");
-        garage.TyreContentController = garage.gameObject.AddComponent<TyreContentHandler>();
-        (garage.TyreContentController.garage, garage.TyreContentController.TyreMaterials) = (garage, tyres);
-        garage.ColorContentController = garage.gameObject.AddComponent<ColorContentHandler>();
-        (garage.ColorContentController.garage, garage.ColorContentController.Colors) = (garage, new[] { Color.white, red });
-        garage.VehicleContentController = garage.gameObject.AddComponent<VehicleContentHandler>();
-        garage.sMenu = new GameObject("Spot").AddComponent<SelectionMenu>();
-        garage.sMenu.vehicleSelTransforn = garage.sMenu.transform;
-        garage.sMenu.transform.position = new Vector3(1, 2, 3);
-        garage.PriceText = new GameObject("Price").AddComponent<Text>();
-        garage.gameObject.SendMessage("Start");
-    }
+    void OpenGarage() => garage = Scenes.Garage();
 
-    static GameObject Part(GameObject parent)
-    {
-        GameObject part = new GameObject("Part");
-        part.AddComponent<Renderer>();
-        part.transform.SetParent(parent.transform);
-        return part;
-    }
-
-    static GameObject Tab()
-    {
-        GameObject tab = new GameObject("Tab");
-        tab.AddComponent<Button>();
-        tab.AddComponent<Image>();
-        return tab;
-    }
+    string Shown() => string.Concat(System.Array.ConvertAll(cars, c => c.activeSelf ? 1 : 0));
 
     [Fact]
     public void BrowsingStopsAtTheEndsShowsOneCarAndItsPrice()
@@ -69,11 +18,11 @@ public class GarageTests
         PlayerPrefs.DeleteAll();
         OpenGarage();
         for (int i = 0; i < 9; i++) garage.NextCar();
-        Assert.Equal("0000001", string.Concat(System.Array.ConvertAll(cars, c => c.activeSelf ? 1 : 0)));
-        Assert.Equal(new Vector3(1, 2, 3), cars[6].transform.position);
-        Assert.Equal("600", garage.PriceText.text);
+        Assert.Equal("0000001", Shown());
+        Assert.Equal(new Vector3(0, 1, 5), cars[6].transform.position);
+        Assert.Equal("3000", garage.PriceText.text);
         for (int i = 0; i < 9; i++) garage.PrevCar();
-        Assert.Equal("1000000", string.Concat(System.Array.ConvertAll(cars, c => c.activeSelf ? 1 : 0)));
+        Assert.Equal("1000000", Shown());
         Assert.Equal("Select", garage.PriceText.text);
 
         PlayerPrefs.SetInt("UnlockAll", 1);
@@ -88,14 +37,14 @@ public class GarageTests
         OpenGarage();
         garage.NextCar();
         garage.NextCar();
-        PlayerPrefs.SetInt("TotalCoins", 150);
+        PlayerPrefs.SetInt("TotalCoins", 900);
         garage.SelectBtnClick();
         Assert.True(cars[2].GetComponent<CarLockHandler>().isLock);
 
-        PlayerPrefs.SetInt("TotalCoins", 250);
+        PlayerPrefs.SetInt("TotalCoins", 1250);
         garage.SelectBtnClick();
         garage.gameObject.SendMessage("Update");
-        Assert.Equal(50, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.Equal(250, PlayerPrefs.GetInt("TotalCoins"));
         Assert.Equal("Select", garage.PriceText.text);
         Assert.False(garage.LevelSelectionScreen.activeSelf);
 
@@ -125,7 +74,7 @@ public class GarageTests
         Assert.Equal(1, PlayerPrefs.GetInt("SelectedTyre5"));
 
         garage.ColorSelectClick();
-        Assert.Equal(red, cars[3].transform.GetChild(0).GetComponent<Renderer>().material.color);
+        Assert.Equal(garage.ColorContentController.Colors[1], cars[3].transform.GetChild(0).GetComponent<Renderer>().material.color);
         Assert.Equal(Color.white, garage.TyreSelectButton.GetComponent<Image>().color);
     }
 }
