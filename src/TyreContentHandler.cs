@@ -17,10 +17,10 @@ public class TyreContentHandler : MonoBehaviour
 
     public void InitContent()
     {
-        int carNum = PlayerPrefs.GetInt("SelectedVehicleNum");
+        Material savedTyre = TyreMaterials[PlayerPrefs.GetInt("SelectedTyre" + PlayerPrefs.GetInt("SelectedVehicleNum"))];
         for (int i = 0; i < 4; i++)
         {
-            garage.OldTyres[i].GetComponent<Renderer>().material = TyreMaterials[PlayerPrefs.GetInt("SelectedTyre" + carNum)];
+            garage.OldTyres[i].GetComponent<Renderer>().material = savedTyre;
         }
     }
 }
