@@ -19,6 +19,8 @@ public class RMCMobileUI : MonoBehaviour {
 		// Retried every frame so a controller spawned after Start is still found.
 		if (!RMCController)
 			RMCController = FindObjectOfType<RMCRealisticMotorcycleController>();
+		if (!RMCController)
+			return;
 
 		if (Racepressing)
 			RMCController.GetComponent<RMCRealisticMotorcycleController>().motorInput = 1;

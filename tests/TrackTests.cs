@@ -47,6 +47,7 @@ public class TrackTests
     public void TouchControlsDriveTheMotorcycle()
     {
         SceneManager.LoadScene("Track");
+        new GameObject("UIWithoutBike").AddComponent<RMCMobileUI>().gameObject.SendMessage("Update");
         RMCRealisticMotorcycleController bike = new GameObject("Bike").AddComponent<RMCRealisticMotorcycleController>();
         RMCMobileUI ui = new GameObject("UI").AddComponent<RMCMobileUI>();
         ui.gameObject.SendMessage("Start");
