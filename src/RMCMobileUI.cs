@@ -23,26 +23,26 @@ public class RMCMobileUI : MonoBehaviour {
 			return;
 
 		if (Racepressing)
-			RMCController.GetComponent<RMCRealisticMotorcycleController>().motorInput = 1;
+			RMCController.motorInput = 1;
 
 		// Runs after the throttle check, so with both held reverse wins and motorInput ends at -1.
 		if (ReversePressing)
-			RMCController.GetComponent<RMCRealisticMotorcycleController>().motorInput = -1;
+			RMCController.motorInput = -1;
 
 		else if (!Racepressing && !ReversePressing)
-			RMCController.GetComponent<RMCRealisticMotorcycleController>().motorInput = 0;
+			RMCController.motorInput = 0;
 
 		// Lerp clamps t to 1: at SteeringSpeed 40 a 60 fps frame closes about 0.67 of the gap, and
 		// at 25 fps or slower steering snaps to the target.
 		if (LeftPressing)
-			RMCController.GetComponent<RMCRealisticMotorcycleController>().steerInput = Mathf.Lerp (RMCController.GetComponent<RMCRealisticMotorcycleController>().steerInput, -1, SteeringSpeed * Time.deltaTime);
+			RMCController.steerInput = Mathf.Lerp (RMCController.steerInput, -1, SteeringSpeed * Time.deltaTime);
 		
 		// With both directions held, both lerps run and right is applied last.
 		if (RightPressing)
-			RMCController.GetComponent<RMCRealisticMotorcycleController>().steerInput = Mathf.Lerp (RMCController.GetComponent<RMCRealisticMotorcycleController>().steerInput, 1, SteeringSpeed * Time.deltaTime);
+			RMCController.steerInput = Mathf.Lerp (RMCController.steerInput, 1, SteeringSpeed * Time.deltaTime);
 
 		else if (!LeftPressing && !RightPressing)
-			RMCController.GetComponent<RMCRealisticMotorcycleController>().steerInput = Mathf.Lerp (RMCController.GetComponent<RMCRealisticMotorcycleController>().steerInput, 0, SteeringSpeed * Time.deltaTime);
+			RMCController.steerInput = Mathf.Lerp (RMCController.steerInput, 0, SteeringSpeed * Time.deltaTime);
 
 	}
 
