@@ -106,7 +106,7 @@ public class MainMenuGarage : MonoBehaviour
         // least four slots.
         for (int i = 1; i <= 4; i++)
         {
-            OldTyres[(i - 1)] = CarArr[carNumber].transform.GetChild(i).GetChild(0).gameObject;
+            OldTyres[i - 1] = CarArr[carNumber].transform.GetChild(i).GetChild(0).gameObject;
         }
 
         TyreContentController.InitContent();
@@ -209,7 +209,7 @@ public class MainMenuGarage : MonoBehaviour
         else
         {
             Debug.Log("Selected car number is: "+ carNumber);
-            VehicleContentController.VehicleSelect(CarArr[carNumber].gameObject);
+            VehicleContentController.VehicleSelect(CarArr[carNumber]);
         }
            
     }
