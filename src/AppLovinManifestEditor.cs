@@ -76,7 +76,7 @@ public class AppLovinManifestEditor {
             // Only a direct child element with this qualified name and a matching namespaced
             // attribute counts; the first such element wins.
             if (child.Name.Equals(name) && (child is XmlElement) && ((XmlElement)child).GetAttribute(androidName, ns) == value) {
-                return (child as XmlElement);
+                return (XmlElement)child;
             }
         }
 
